@@ -1,0 +1,102 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is shared, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Rules
+{
+	public Rules()
+	{
+		string file = Path.GetTempFileName();
+		File.Delete(file);
+		PlayerPrefs.Open(file);
+		Host.objects.Clear();
+	}
+
+	static GameSettings Settings()
+	{
+		return new GameObject("settings").AddComponent<GameSettings>();
+	}
+
+	[Fact]
+	public void GameSettingsWriteDefaultsThenReadWhatWasSaved()
+	{
+		GameSettings first = Settings();
+		Assert.Equal(35, PlayerPrefs.GetFloat("soundFx"));
+		Assert.Equal(10, PlayerPrefs.GetFloat("soundMc"));
+		Assert.Equal(1, PlayerPrefs.GetInt("pitchInvert"));
+		Assert.Equal(0, PlayerPrefs.GetFloat("scores3"));
+
+		first.SetSoundMc(55.5f);
+		first.SetSoundFx(-3);
+		first.SetPitchInvert(false);
+		first.SetPlayerPlane(9);
+		first.SetScore(700, 0);
+		Assert.Equal(0, first.Scores()[0]);
+
+		GameSettings next = Settings();
+		Assert.Equal(55.5f, next.SoundMc());
+		Assert.Equal(0, next.SoundFx());
+		Assert.False(next.PitchInvert());
+		Assert.Equal(3, next.PlayerPlane());
+		Assert.Equal(700, next.Scores()[0]);
+		next.SetSoundMc(250);
+		Assert.Equal(100, next.SoundMc());
+	}
+
+	[Fact]
+	public void SaveScorePushesLowerScoresDownAndKeepsBetterOnes()
+	{
+		GameSettings settings = Settings();
+		settings.SetScore(900, 0);
+		settings.SetScore(500, 1);
+		settings.SetScore(100, 2);
+		settings.SetScore(50, 3);
+		Settings();
+		new GameObject("Points").AddComponent<TextMesh>();
+		PlayerScore score = new GameObject("plane").AddComponent<PlayerScore>();
+		Host.Frame();
+
+		Assert.False(score.SaveScore());
+		Assert.Equal(new float[] { 900, 500, 100, 50 }, Settings().Scores());
+
+		score.addScore(600 - score.Score(), false);
+		Assert.True(score.SaveScore());
+		Assert.Equal(new float[] { 900, 600, 500, 100 }, Settings().Scores());
+	}
+
+	[Fact]
+	public void ObjectPoolerHandsBackInactiveObjectsAndGrowsToItsCap()
+	{
+		ObjectPooler pooler = new ObjectPooler(Host.Prefab(new GameObject("Pole")), 2);
+		pooler.init(3);
+		GameObject a = pooler.GetPooledObject();
+		Assert.Same(a, pooler.GetPooledObject());
+		a.SetActive(true);
+		GameObject b = pooler.GetPooledObject();
+		Assert.NotSame(a, b);
+		b.SetActive(true);
+		GameObject c = pooler.GetPooledObject();
+		Assert.NotNull(c);
+		c.SetActive(true);
+		Assert.Null(pooler.GetPooledObject());
+	}
+
+	[Fact]
+	public void SpeedModRisesAndStopsAtTheTopOfItsRange()
+	{
+		Tools tools = new GameObject("tools").AddComponent<Tools>();
+		tools.speedMod = 1;
+		tools.speedModRange = new Vector2(1, 1.05f);
+		Time.deltaTime = 0.5f;
+		tools.ChangeSpeedMod(0.02f);
+		Assert.Equal(1.01f, tools.SpeedMod(), 4);
+		Assert.False(tools.SpeedModReached());
+		for (int i = 0; i < 5; i++)
+			tools.ChangeSpeedMod(0.02f);
+		Assert.Equal(1.05f, tools.SpeedMod());
+		Assert.True(tools.SpeedModReached());
+	}
+}
