@@ -1,19 +1,8 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The engine's state is shared, so tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class Rules
+public class Rules : Session
 {
-	public Rules()
-	{
-		string file = Path.GetTempFileName();
-		File.Delete(file);
-		PlayerPrefs.Open(file);
-		Host.objects.Clear();
-	}
 
 	static GameSettings Settings()
 	{

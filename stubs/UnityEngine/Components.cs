@@ -97,6 +97,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1;
 		public bool loop;
+		public bool playOnAwake = true;
 		private bool playing;
 		private float started;
 
@@ -111,6 +112,12 @@ namespace UnityEngine
 		public void Stop()
 		{
 			playing = false;
+		}
+
+		internal override void Enabled()
+		{
+			if (playOnAwake)
+				Play();
 		}
 	}
 
