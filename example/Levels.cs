@@ -128,12 +128,12 @@ public static class Levels
 		game.AddComponent<FPS>().textStyle = new GUIStyle();
 
 		PoolerCollection pool = Make("PoolerCollection", 0, 0).AddComponent<PoolerCollection>();
-		pool.objects = new[] { Bomb(), Particles(Make("BombExplosion", 0, 0), 1), Obstacle("Pole", -3, 0.4f, 4), WindMill(), Barn("RedBarn"), Barn("BrownBarn"),
+		pool.objects = new[] { Bomb(), Effect<ExplosionDestoryer>("BombExplosion"), Obstacle("Pole", -3, 0.4f, 4), WindMill(), Barn("RedBarn"), Barn("BrownBarn"),
 			PointPuff(), PointsTakeAway(), Drop("DropGas", ItemDestoryer.valueTypes.Gas, 20, 30), Drop("DropItem", ItemDestoryer.valueTypes.Points, 250, 500),
-			Breaking("BreakingGas"), Breaking("BreakingCreate"), Bird(), BirdSplat(), Bullet() }.Select(p => Host.Prefab(p)).ToArray();
+			Effect<ObjectPoolDestoryer>("BreakingGas"), Effect<ObjectPoolDestoryer>("BreakingCreate"), Bird(), BirdSplat(), Bullet() }.Select(p => Host.Prefab(p)).ToArray();
 
 		GameObject gas = Make("GasMeter", -7, 4.5f);
-		gas.AddComponent<GasMeter>();
+		gas.AddComponent<GasMeter>().consumptionRate = 0.5f;
 		Sprite(Make("GasBar", -7, 4.5f, 2, 0.2f, gas), "bar", Color.white);
 		Make("Points", 6, 4.5f).AddComponent<TextMesh>().text = "0";
 
@@ -275,10 +275,11 @@ public static class Levels
 		return o;
 	}
 
-	private static GameObject Breaking(string name)
+	// A burst of particles that goes back to its pool.
+	private static GameObject Effect<T>(string name) where T : ObjectPoolDestoryer, new()
 	{
 		GameObject o = Particles(Make(name, 0, 0), 1);
-		o.AddComponent<ObjectPoolDestoryer>().lifeSpan = 1;
+		o.AddComponent<T>().lifeSpan = 2;
 		return o;
 	}
 
@@ -303,7 +304,7 @@ public static class Levels
 		player.bottomBound = -3;
 		player.body = Sprite(Make("Body", 0, 0, 1.5f, 0.5f, plane), null, Color.white);
 		player.propeller = Sprite(Make("Propeller", 0.8f, 0, 0.1f, 0.6f, plane), null, Color.white);
-		player.propeller.AddComponent<Rotate>().speedZ = 720;
+		player.propeller.AddComponent<Rotate>().speedZ = 500;
 		player.smokeStack = Particles(Make("SmokeStack", -0.8f, 0.2f, 1, 1, plane), 1000).transform;
 		player.explosion = Host.Prefab(Particles(Make("Explosion", 0, 0, 2, 2), 1));
 		player.explosion.AddComponent<ScorePuff>();

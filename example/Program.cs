@@ -109,6 +109,9 @@ public static class Program
 			line += " sprite " + (sprite.sprite == null ? "none" : sprite.sprite.name);
 		if (r != null)
 			line += " colour " + (sprite == null ? r.material.color : sprite.color * r.material.color);
+		ParticleSystem particles = o.GetComponent<ParticleSystem>();
+		if (particles != null)
+			line += particles.enableEmission && !particles.isStopped ? " particles on" : " particles off";
 		GUITexture fade = o.GetComponent<GUITexture>();
 		if (fade != null && fade.enabled)
 			line += " fader " + fade.color;

@@ -32,7 +32,7 @@ public class Bullet : MonoBehaviour
 		Destroy(tr);
 	}
 
-	void OnTriggerEnter2d(Collider2D col) // Deactivate bullet when it hits anything that has a collider
+	void OnTriggerEnter2D(Collider2D col) // Deactivate bullet when it hits anything that has a collider
 	{
 		gameObject.SetActive(false);
 	}

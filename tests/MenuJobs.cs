@@ -74,7 +74,7 @@ public class MenuJobs : Session
 	public void PauseMenuStopsTimeAndLeadsBackOrToTheMenu()
 	{
 		Host.Load(2);
-		Do("wait 1", "key Escape");
+		Do("wait 1", "key Escape", "wait 0.1");
 		string paused = Screen();
 		Assert.Contains("[0] Button Continue", paused);
 		Do("wait 1");

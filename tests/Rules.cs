@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -87,5 +88,97 @@ public class Rules : Session
 			tools.ChangeSpeedMod(0.02f);
 		Assert.Equal(1.05f, tools.SpeedMod());
 		Assert.True(tools.SpeedModReached());
+	}
+
+	[Fact]
+	public void BirdsSplatOnThePlayerBulletsAndObstaclesOnly()
+	{
+		Game();
+		float score = Score();
+		GameObject overBarn = Place("Bird", 0, -5);
+		Place("RedBarn", 0, -5);
+		GameObject shot = Place("Bird", 5);
+		Place("bullet", 4.5f);
+		GameObject grounded = Place("Bird", 3, -6.8f);
+		Do("wait 0.1");
+		Assert.True(overBarn.activeSelf);
+		Assert.False(shot.activeSelf);
+		Assert.False(grounded.activeSelf);
+		Assert.Equal(2, Active("BirdSplat(Clone)").Length);
+		Assert.InRange(Score() - score, 1000, 1003);
+	}
+
+	[Fact]
+	public void DropsPayByKindAndOnlyACrateThePlayerCatchesArmsTheGun()
+	{
+		Game();
+		float score = Score();
+		Place("DropItem", 5);
+		Place("bullet", 4.5f);
+		Do("wait 0.1");
+		Assert.InRange(Score() - score, 250, 503);
+		Assert.False(Gun.current.IsFiring());
+
+		GasMeter.current.Refill(-50);
+		float gas = GasMeter.current.gas;
+		Place("DropGas");
+		Do("wait 0.1");
+		Assert.InRange(GasMeter.current.gas - gas, 18, 30);
+		Assert.False(Gun.current.IsFiring());
+		Place("DropItem");
+		Do("wait 0.1");
+		Assert.True(Gun.current.IsFiring());
+	}
+
+	[Fact]
+	public void DropsAreGasOnlyWhileGasIsLow()
+	{
+		Game("DropItemSpawner");
+		System.Collections.Generic.List<string> high = new System.Collections.Generic.List<string>(), low = new System.Collections.Generic.List<string>();
+		for (int i = 0; i < 16; i++)
+		{
+			GasMeter.current.Refill(i < 8 ? 100 : 20 - GasMeter.current.gas);
+			Do("wait 8");
+			(i < 8 ? high : low).AddRange(Host.objects.Where(o => o.activeInHierarchy && o.name.StartsWith("Drop") && o.name.EndsWith("(Clone)")).Select(o => o.name));
+		}
+		Assert.Contains("DropItem(Clone)", high);
+		Assert.Contains("DropGas(Clone)", high);
+		Assert.NotEmpty(low);
+		Assert.All(low, name => Assert.Equal("DropGas(Clone)", name));
+	}
+
+	[Fact]
+	public void ABarnPaysOnceUntilItIsUsedAgain()
+	{
+		Game();
+		GameObject barn = Place("RedBarn");
+		Do("wait 0.1");
+		float paid = Score();
+		barn.transform.position = new Vector3(20, -3, 0);
+		Do("wait 0.1");
+		barn.transform.position = Player().transform.position;
+		Do("wait 0.1");
+		Assert.InRange(Score() - paid, 0, 10);
+		barn.SetActive(false);
+		Place("RedBarn");
+		Do("wait 0.1");
+		Assert.InRange(Score() - paid, 500, 510);
+	}
+
+	[Fact]
+	public void PitchFollowsTheInvertSettingAndStopsAtTheBoundsButNotBackFromThem()
+	{
+		Game();
+		Transform plane = Player().transform;
+		Do("axis Vertical 1", "wait 0.2");
+		Assert.True(plane.position.y < 2);
+		Assert.InRange(plane.eulerAngles.z, 300, 340);
+		Do("wait 3");
+		Assert.Equal(-3, plane.position.y, 3);
+		GameSettings.Settings().SetPitchInvert(false);
+		Do("wait 4");
+		Assert.Equal(4, plane.position.y, 3);
+		Do("axis Vertical -1", "wait 0.2");
+		Assert.True(plane.position.y < 4);
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -8,14 +9,23 @@ using Xunit;
 
 // Each test starts the program afresh, with empty PlayerPrefs, and drives it with the example's
 // commands.
-public abstract class Session
+public abstract class Session : IDisposable
 {
 	protected readonly string prefs = Path.GetTempFileName();
+	// What the game prints.
+	protected readonly StringWriter console = new StringWriter();
+	private readonly TextWriter stdout = Console.Out;
 
 	protected Session()
 	{
 		File.Delete(prefs);
+		Console.SetOut(console);
 		Restart();
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(stdout);
 	}
 
 	// As a new run of the program: the saved settings are read again and the splash is built.
@@ -26,6 +36,7 @@ public abstract class Session
 		Time.time = 0;
 		Input.axes.Clear();
 		Input.touches.Clear();
+		UnityEngine.Random.source = new System.Random(7);
 		Levels.Register(false);
 		Host.Load(0);
 	}
@@ -45,6 +56,39 @@ public abstract class Session
 
 	protected static GameObject Find(string name)
 	{
-		return Host.objects.First(o => o.name == name && o.activeInHierarchy);
+		return Host.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+	}
+
+	protected static GameObject Player()
+	{
+		return GameObject.FindWithTag("Player");
+	}
+
+	// Level 2 with no spawner running but those kept, once the plane has flown in.
+	protected static void Game(string keep = null)
+	{
+		Host.Load(2);
+		foreach (string spawner in new[] { "BarnSpawner", "BirdSpawner", "BombSpawner", "DropItemSpawner" })
+			Find(spawner).SetActive(spawner == keep);
+		Do("wait 1.5");
+	}
+
+	protected static float Score()
+	{
+		return PlayerScore.current.Score();
+	}
+
+	protected static GameObject[] Active(string name)
+	{
+		return Host.objects.Where(o => o.name == name && o.activeInHierarchy).ToArray();
+	}
+
+	// Takes an object from the pool and puts it by the plane, as the spawners do.
+	protected static GameObject Place(string key, float dx = 0, float dy = 0)
+	{
+		GameObject o = PoolerCollection.current.GetObject(key);
+		o.transform.position = Player().transform.position + new Vector3(dx, dy, 0);
+		o.SetActive(true);
+		return o;
 	}
 }

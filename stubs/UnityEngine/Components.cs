@@ -177,5 +177,11 @@ namespace UnityEngine
 			Bounds a = Bounds.Box(transform, size.x, size.y), b = Bounds.Box(other.transform, other.size.x, other.size.y);
 			return a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y;
 		}
+
+		// Taken out of play, it stops touching; back in play, an overlap begins anew.
+		internal override void Disabled()
+		{
+			Host.touching.RemoveWhere(p => p.Item1 == this || p.Item2 == this);
+		}
 	}
 }
