@@ -72,7 +72,7 @@ public static class Levels
 	private static GameObject Camera()
 	{
 		GameObject o = Make("Main Camera", 0, 0);
-		o.tag = "MainCamera";
+		o.tag = Tags.MainCamera;
 		o.AddComponent<Camera>().backgroundColor = new Color(0.2f, 0.5f, 0.9f);
 		return o;
 	}
@@ -115,7 +115,7 @@ public static class Levels
 	{
 		Camera();
 		GameObject game = Menus(true);
-		game.tag = "GameController";
+		game.tag = Tags.gameController;
 		Tools tools = game.GetComponent<Tools>();
 		tools.speedMod = 1;
 		tools.speedModRange = new Vector2(1, 1.6f);
@@ -163,9 +163,9 @@ public static class Levels
 		drops.pickupDeliveryTime = 8;
 		drops.dropRangeLeft = drops.dropRangeRight = 4;
 
-		Sprite(Tagged(Make("Ground", 0, -4.8f, 30, 1), "Obstacle"), "ground", new Color(0.3f, 0.6f, 0.2f));
-		Tagged(Make("DestroyPlane", -12, 0, 1, 14), "DestroyPlane");
-		Tagged(Make("Bounds", 10, 0, 0.5f, 14), "Bounds");
+		Sprite(Tagged(Make("Ground", 0, -4.8f, 30, 1), Tags.obstacle), "ground", new Color(0.3f, 0.6f, 0.2f));
+		Tagged(Make("DestroyPlane", -12, 0, 1, 14), Tags.destroyPlane);
+		Tagged(Make("Bounds", 10, 0, 0.5f, 14), Tags.bounds);
 
 		Scrolling hills = Make("Hills", 0, 0).AddComponent<Scrolling>();
 		hills.speed = new Vector2(2, 0);
@@ -173,12 +173,19 @@ public static class Levels
 		for (int i = 0; i < 3; i++)
 			Sprite(Make("Hill" + i, -10 + 10 * i, -3.5f, 10, 2, hills.gameObject), "hill", new Color(0.4f, 0.7f, 0.3f));
 
-		for (int i = 0; i < 3; i++)
-		{
-			GameObject cloud = Sprite(Make("Cloud" + i, 4 + 18 * i, 2.5f + i % 2, 2, 1), "cloud", Color.white);
-			cloud.AddComponent<Cloud>();
-			cloud.AddComponent<SimpleMove>().speed = -1;
-		}
+		// Three clouds come in one wave, hang under the game object and loop from then on.
+		GameObject cloud = Sprite(Make("Cloud", 0, 0, 2, 1), "cloud", Color.white);
+		cloud.AddComponent<Cloud>();
+		SimpleMove drift = cloud.AddComponent<SimpleMove>();
+		drift.randomSpeed = true;
+		drift.speedRange = new Vector2(-2, -1.5f);
+		cloud.AddComponent<SetParent>().parentObj = Tags.gameController;
+		Spawner clouds = Make("CloudSpawner", 12, 3).AddComponent<Spawner>();
+		clouds.objects = new[] { Host.Prefab(cloud) };
+		clouds.spawnCount = new Vector2(3, 3);
+		clouds.spawnWait = clouds.waveWait = true;
+		clouds.spawnWaitRange = new Vector2(2, 5);
+		clouds.waveWaitRange = new Vector2(600, 600);
 	}
 
 	// Something that the world carries left into the DestroyPlane, where it goes back to its pool.
@@ -194,7 +201,7 @@ public static class Levels
 	private static GameObject Obstacle(string name, float y, float width, float height)
 	{
 		GameObject o = Mover<ObjectPoolDestoryer>(name, y, width, height, -4);
-		o.tag = "Obstacle";
+		o.tag = Tags.obstacle;
 		return o;
 	}
 
@@ -215,7 +222,7 @@ public static class Levels
 	private static GameObject Bomb()
 	{
 		GameObject bomb = Mover<BombDestory>("Bomb", 0, 0.6f, 0.6f, -5);
-		bomb.tag = "Obstacle";
+		bomb.tag = Tags.obstacle;
 		bomb.AddComponent<Wobble>();
 		return bomb;
 	}
@@ -285,7 +292,7 @@ public static class Levels
 
 	private static GameObject Bullet()
 	{
-		GameObject o = Tagged(Make("bullet", 0, 0, 0.2f, 0.1f), "Bullet");
+		GameObject o = Tagged(Make("bullet", 0, 0, 0.2f, 0.1f), Tags.bullet);
 		o.AddComponent<Rigidbody2D>().gravityScale = 0;
 		Bullet bullet = o.AddComponent<Bullet>();
 		bullet.velocity = 600;
@@ -295,7 +302,7 @@ public static class Levels
 
 	private static GameObject Plane()
 	{
-		GameObject plane = Tagged(Make("Plane", 0, 0, 1.5f, 0.5f), "Player", false);
+		GameObject plane = Tagged(Make("Plane", 0, 0, 1.5f, 0.5f), Tags.player, false);
 		plane.AddComponent<Rigidbody2D>().gravityScale = 0;
 		Sound(plane, "engine", true);
 		PlayerController player = plane.AddComponent<PlayerController>();

@@ -218,15 +218,23 @@ public class GameJobs : Session
 	public void WorldSpeedsUpToItsCapWhileStripsCloudsAndPropellerLoop()
 	{
 		Game();
-		Transform propeller = Find("Propeller").transform, cloud = Find("Cloud0").transform, hills = Find("Hills").transform;
+		Transform propeller = Find("Propeller").transform, cloud = Find("Cloud(Clone)").transform, hills = Find("Hills").transform;
 		float spin = propeller.eulerAngles.z;
 		Do("wait 0.1");
 		Assert.NotEqual(spin, propeller.eulerAngles.z);
-		Do("wait 31");
+		bool cameBack = false;
+		for (int i = 0; i < 31; i++)
+		{
+			float x = cloud.position.x;
+			Do("wait 1");
+			cameBack |= cloud.position.x > x + 20;
+		}
+		Assert.True(cameBack);
+		Assert.Same(GameController.current.transform, cloud.parent);
+		Assert.Equal(3, Active("Cloud(Clone)").Length);
 		Assert.True(Tools.current.SpeedModReached());
 		Do("wait 1");
 		Assert.Equal(1.6f, Tools.current.speedMod);
-		Assert.True(cloud.position.x > 9);
 		Assert.True(hills.position.x < -50);
 		Assert.All(hills.GetComponentsInChildren<SpriteRenderer>(), h => Assert.InRange(h.transform.position.x, -25, 25));
 	}
