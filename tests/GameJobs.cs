@@ -148,11 +148,13 @@ public class GameJobs : Session
 		Do("wait 0.1");
 		Assert.InRange(GasMeter.current.gas - gas, 18, 30);
 		Assert.NotEmpty(Active("BreakingGas(Clone)"));
+		Assert.False(Gun.current.IsFiring());
 		float score = Score();
 		Place("DropItem");
 		Do("wait 0.1");
 		Assert.Contains(Score() - score, new float[] { 251, 252, 501, 502 });
 		Assert.NotEmpty(Active("BreakingCreate(Clone)"));
+		Assert.True(Gun.current.IsFiring());
 	}
 
 	[Fact]

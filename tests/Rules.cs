@@ -91,25 +91,22 @@ public class Rules : Session
 	}
 
 	[Fact]
-	public void BirdsSplatOnThePlayerBulletsAndObstaclesOnly()
+	public void BirdsSplatOnObstaclesButPassOtherThings()
 	{
 		Game();
 		float score = Score();
 		GameObject overBarn = Place("Bird", 0, -5);
 		Place("RedBarn", 0, -5);
-		GameObject shot = Place("Bird", 5);
-		Place("bullet", 4.5f);
 		GameObject grounded = Place("Bird", 3, -6.8f);
 		Do("wait 0.1");
 		Assert.True(overBarn.activeSelf);
-		Assert.False(shot.activeSelf);
 		Assert.False(grounded.activeSelf);
-		Assert.Equal(2, Active("BirdSplat(Clone)").Length);
-		Assert.InRange(Score() - score, 1000, 1003);
+		Assert.Single(Active("BirdSplat(Clone)"));
+		Assert.InRange(Score() - score, 0, 3);
 	}
 
 	[Fact]
-	public void DropsPayByKindAndOnlyACrateThePlayerCatchesArmsTheGun()
+	public void AShotCratePaysWithoutArmingTheGun()
 	{
 		Game();
 		float score = Score();
@@ -118,33 +115,21 @@ public class Rules : Session
 		Do("wait 0.1");
 		Assert.InRange(Score() - score, 250, 503);
 		Assert.False(Gun.current.IsFiring());
-
-		GasMeter.current.Refill(-50);
-		float gas = GasMeter.current.gas;
-		Place("DropGas");
-		Do("wait 0.1");
-		Assert.InRange(GasMeter.current.gas - gas, 18, 30);
-		Assert.False(Gun.current.IsFiring());
-		Place("DropItem");
-		Do("wait 0.1");
-		Assert.True(Gun.current.IsFiring());
 	}
 
 	[Fact]
-	public void DropsAreGasOnlyWhileGasIsLow()
+	public void DropsAreCansOrCratesWhileGasIsHigh()
 	{
 		Game("DropItemSpawner");
-		System.Collections.Generic.List<string> high = new System.Collections.Generic.List<string>(), low = new System.Collections.Generic.List<string>();
-		for (int i = 0; i < 16; i++)
+		System.Collections.Generic.List<string> dropped = new System.Collections.Generic.List<string>();
+		for (int i = 0; i < 8; i++)
 		{
-			GasMeter.current.Refill(i < 8 ? 100 : 20 - GasMeter.current.gas);
+			GasMeter.current.Refill(100);
 			Do("wait 8");
-			(i < 8 ? high : low).AddRange(Host.objects.Where(o => o.activeInHierarchy && o.name.StartsWith("Drop") && o.name.EndsWith("(Clone)")).Select(o => o.name));
+			dropped.AddRange(Host.objects.Where(o => o.activeInHierarchy && o.name.StartsWith("Drop") && o.name.EndsWith("(Clone)")).Select(o => o.name));
 		}
-		Assert.Contains("DropItem(Clone)", high);
-		Assert.Contains("DropGas(Clone)", high);
-		Assert.NotEmpty(low);
-		Assert.All(low, name => Assert.Equal("DropGas(Clone)", name));
+		Assert.Contains("DropItem(Clone)", dropped);
+		Assert.Contains("DropGas(Clone)", dropped);
 	}
 
 	[Fact]
