@@ -22,7 +22,7 @@ namespace UnityEngine
 		// The blank unit square, scaled, at the object's position.
 		public Bounds bounds
 		{
-			get { return Bounds.Box(transform, 1, 1); }
+			get { return Bounds.Box(transform); }
 		}
 
 		public bool isVisible
@@ -166,15 +166,14 @@ namespace UnityEngine
 		}
 	}
 
-	// A box of size times the object's scale, at the object's position.
+	// A unit box times the object's scale, at the object's position.
 	public class Collider2D : Component
 	{
 		public bool isTrigger;
-		public Vector2 size = new Vector2(1, 1);
 
 		internal bool Overlaps(Collider2D other)
 		{
-			Bounds a = Bounds.Box(transform, size.x, size.y), b = Bounds.Box(other.transform, other.size.x, other.size.y);
+			Bounds a = Bounds.Box(transform), b = Bounds.Box(other.transform);
 			return a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y;
 		}
 

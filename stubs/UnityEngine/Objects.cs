@@ -153,7 +153,7 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 localPosition;
+		internal Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		internal Vector3 localEuler;
 		internal List<Transform> children = new List<Transform>();

@@ -99,11 +99,11 @@ namespace UnityEngine
 	{
 		public Vector3 min, max;
 
-		// A width by height box, times the object's scale, at its position.
-		internal static Bounds Box(Transform t, float width, float height)
+		// The unit square times the object's scale, at its position.
+		internal static Bounds Box(Transform t)
 		{
 			Vector3 p = t.position, s = t.localScale;
-			Vector3 half = new Vector3(Math.Abs(width * s.x) / 2, Math.Abs(height * s.y) / 2, 0);
+			Vector3 half = new Vector3(Math.Abs(s.x) / 2, Math.Abs(s.y) / 2, 0);
 			return new Bounds { min = p - half, max = p + half };
 		}
 	}
