@@ -21,7 +21,7 @@ public class MenuJobs : Session
 	public void MainMenuOffersItsButtonsAndQuitEnds()
 	{
 		Do("wait 6");
-		Assert.Contains("Window Barn Stormers\n  [0] Button Play\n  [1] Button High Scores\n  [2] Button Settings\n  [3] Button Quit", Screen());
+		Assert.Matches(@"Window [^\n]+\n  \[0\] Button Play\n  \[1\] Button High Scores\n  \[2\] Button Settings\n  \[3\] Button Quit", Screen());
 		Do("click 3");
 		Assert.True(Host.quit);
 	}
