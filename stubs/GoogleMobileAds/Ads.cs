@@ -3,7 +3,6 @@
  * once, and showing it uses it up until it is loaded again.
  */
 using System;
-using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
@@ -21,24 +20,17 @@ namespace GoogleMobileAds.Api
 		public string Message;
 	}
 
+	// With no network to send it to, a request holds nothing.
 	public class AdRequest
 	{
-		internal List<string> keywords = new List<string>();
-		internal Dictionary<string, string> extras = new Dictionary<string, string>();
-		internal Gender gender;
-		internal DateTime birthday;
-		internal bool childDirected;
-
 		public class Builder
 		{
-			private AdRequest request = new AdRequest();
-
-			public Builder AddKeyword(string keyword) { request.keywords.Add(keyword); return this; }
-			public Builder SetGender(Gender gender) { request.gender = gender; return this; }
-			public Builder SetBirthday(DateTime birthday) { request.birthday = birthday; return this; }
-			public Builder TagForChildDirectedTreatment(bool tag) { request.childDirected = tag; return this; }
-			public Builder AddExtra(string key, string value) { request.extras[key] = value; return this; }
-			public AdRequest Build() { return request; }
+			public Builder AddKeyword(string keyword) { return this; }
+			public Builder SetGender(Gender gender) { return this; }
+			public Builder SetBirthday(DateTime birthday) { return this; }
+			public Builder TagForChildDirectedTreatment(bool tag) { return this; }
+			public Builder AddExtra(string key, string value) { return this; }
+			public AdRequest Build() { return new AdRequest(); }
 		}
 	}
 

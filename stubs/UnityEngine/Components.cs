@@ -144,13 +144,12 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float mass = 1;
 		public float gravityScale = 1;
 
-		// Changes the velocity by force / mass over one physics step.
+		// Changes the velocity of a unit mass by force over one physics step.
 		public void AddForce(Vector2 force)
 		{
-			velocity = velocity + (Vector3)(force * (Host.step / mass));
+			velocity = velocity + (Vector3)(force * Host.step);
 		}
 
 		internal void Move()
