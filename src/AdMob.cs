@@ -83,6 +83,8 @@ public class AdMob : MonoBehaviour
 	void ScreenBanner()
 	{
 		string adId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+		// The interstitial of an earlier Start is destroyed before it is replaced.
+		if ( interstitial != null ) interstitial.Destroy();
 		interstitial = new InterstitialAd(adId);
 		
 		interstitial.AdLoaded += HandleInterstitialLoaded;

@@ -30,11 +30,10 @@ public class Gun : MonoBehaviour
 	// Fires the gun and will turn the gun off when the TTL is reached
 	IEnumerator StartFiring()
 	{
-		StartCoroutine(Fire());
+		StartCoroutine("Fire");
 		yield return new WaitForSeconds(this.ttl);
-		StopCoroutine(Fire());
+		StopCoroutine("Fire");
 		audio.Stop();
-		// Clearing the flag ends the Fire loop after its current wait.
 		firing = false;
 	}
 

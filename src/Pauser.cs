@@ -23,8 +23,7 @@ public class Pauser {
 
 	public void Shift(float shiftTo, float shiftBy)
 	{
-		// The Lerp factor grows with total time since start, so later calls jump most or all of
-		// the way to shiftTo.
-		Time.timeScale = Mathf.Lerp(Time.timeScale, shiftTo, shiftBy * Time.time);
+		// Each call eases a step toward shiftTo, in proportion to the frame's time.
+		Time.timeScale = Mathf.Lerp(Time.timeScale, shiftTo, shiftBy * Time.deltaTime);
 	}
 }

@@ -231,8 +231,8 @@ public class PlayerController : MonoBehaviour {
 				// Get the finger position vector 2
 				Vector3 fingerPos = Input.GetTouch(i).position;
 
-				// Is the Finger just sitting on a spot
-				if ( Input.GetTouch(i).phase == TouchPhase.Stationary ){
+				// Is the Finger not just sitting on a spot
+				if ( Input.GetTouch(i).phase != TouchPhase.Stationary ){
 
 					// Is the finger gone
 					if ( Input.GetTouch(i).phase == TouchPhase.Ended ) continue;
@@ -277,8 +277,8 @@ public class PlayerController : MonoBehaviour {
 				// On the right side of the screen
 				if ( fingerPos.x > screenCenter.x ){
 
-					// Is the Finger just sitting on a spot
-					if ( Input.GetTouch(i).phase == TouchPhase.Stationary ){
+					// Is the Finger not just sitting on a spot
+					if ( Input.GetTouch(i).phase != TouchPhase.Stationary ){
 
 						// Is the finger gone
 						if ( Input.GetTouch(i).phase == TouchPhase.Ended ) continue;
@@ -346,8 +346,8 @@ public class PlayerController : MonoBehaviour {
 	// Death function
 	protected void Die(){
 		// GameOver runs before Destroy so the score is read while the PlayerScore component still
-		// exists.
-		GameOver();
+		// exists; a plane out of gas has had its GameOver already.
+		if ( !outOfGas ) GameOver();
 
 		// Explosion
 		Instantiate(explosion, transform.position, transform.rotation);

@@ -19,13 +19,14 @@ public class Spawner : MonoBehaviour {
 	void Start (){
 		maxIndex = objects.Length;
 		lastIndex = 0;
-		if ( spawnOn ) StartCoroutine (SpawnWaves());
+		if ( spawnOn ) StartCoroutine ("SpawnWaves");
 	}
 
 	public void SpawnOn(){
-		// Calling this while already on starts a second wave loop alongside the first.
+		// A wave loop still waiting from before is stopped, so only one loop runs.
 		spawnOn = true;
-		StartCoroutine (SpawnWaves());
+		StopCoroutine ("SpawnWaves");
+		StartCoroutine ("SpawnWaves");
 	}
 
 	public void SpawnOff(){
@@ -62,6 +63,9 @@ public class Spawner : MonoBehaviour {
 			
 			if ( waveWait ){
 				yield return new WaitForSeconds (Random.Range(waveWaitRange.x,waveWaitRange.y));
+			} else {
+				// The next wave waits at least a frame.
+				yield return null;
 			}
 		}
 	}

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -49,8 +50,14 @@ public class GameJobs : Session
 		Do("wait 0.5");
 		Assert.False(player.GetComponent<AudioSource>().isPlaying);
 		Assert.True(player.GetComponent<Rigidbody2D>().velocity.y < 0);
+		// The falling plane hits a pole, and the score kept when it ran out is not saved again.
+		float kept = PlayerPrefs.GetFloat("scores0");
+		Place("Pole");
+		Do("wait 0.1");
+		Assert.Null(Player());
 		Do("wait 2");
-		Assert.Contains("Label Final Score", Screen());
+		Assert.Contains("Label Final Score\n  Label " + kept, Screen());
+		Assert.Equal(kept, PlayerPrefs.GetFloat("scores0"));
 	}
 
 	[Fact]
@@ -211,6 +218,7 @@ public class GameJobs : Session
 		float y = loss.transform.position.y;
 		Do("wait 0.5");
 		Assert.True(loss.transform.position.y < y);
+		Assert.InRange(loss.GetComponent<Renderer>().material.color.a, 0.3f, 0.5f);
 		Do("wait 0.5");
 		Assert.False(puff.activeSelf);
 		Assert.False(loss.activeSelf);
@@ -239,6 +247,25 @@ public class GameJobs : Session
 		Assert.Equal(1.6f, Tools.current.speedMod);
 		Assert.True(hills.position.x < -50);
 		Assert.All(hills.GetComponentsInChildren<SpriteRenderer>(), h => Assert.InRange(h.transform.position.x, -25, 25));
+
+		// Turned off and on again while its loop waits, the cloud spawner keeps one loop.
+		Spawner clouds = Find("CloudSpawner").GetComponent<Spawner>();
+		clouds.spawnCount = new Vector2(1, 1);
+		clouds.spawnWait = false;
+		clouds.waveWaitRange = new Vector2(1, 1);
+		clouds.SpawnOn();
+		Do("wait 0.5");
+		clouds.SpawnOff();
+		clouds.SpawnOn();
+		int spawned = Active("Cloud(Clone)").Length;
+		Do("wait 9.9");
+		Assert.Equal(spawned + 10, Active("Cloud(Clone)").Length);
+		// Waiting neither between spawns nor between waves, it still gives each frame back.
+		clouds.spawnCount = new Vector2(0, 0);
+		clouds.waveWait = false;
+		Thread frames = new Thread(() => Do("wait 1")) { IsBackground = true };
+		frames.Start();
+		Assert.True(frames.Join(5000));
 	}
 
 	[Fact]

@@ -70,6 +70,9 @@ namespace GoogleMobileAds.Api
 
 		public bool IsLoaded() { return loaded; }
 
+		// A destroyed ad can no longer be shown.
+		public void Destroy() { loaded = false; }
+
 		public void Show()
 		{
 			if (loaded)

@@ -225,22 +225,29 @@ namespace UnityEngine
 			System.Console.WriteLine(message);
 		}
 
-		// Runs to the first yield at once.
 		public void StartCoroutine(IEnumerator routine)
 		{
-			Routine r = new Routine { owner = this, body = routine, at = Time.time };
+			Begin(routine, null);
+		}
+
+		public void StartCoroutine(string methodName)
+		{
+			Begin((IEnumerator)Host.Send(this, methodName), methodName);
+		}
+
+		// Runs to the first yield at once.
+		private void Begin(IEnumerator routine, string name)
+		{
+			Routine r = new Routine { owner = this, body = routine, name = name, at = Time.time };
 			Host.routines.Add(r);
 			Host.Step(r);
 		}
 
-		public void StopCoroutine(IEnumerator routine)
+		// Only a coroutine started by its name stops by name.
+		public void StopCoroutine(string methodName)
 		{
-			Host.routines.RemoveAll(r => r.owner == this && r.body == routine);
+			Host.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 		}
-
-		// Only a coroutine started by its name stops by name, and no coroutine here is started by
-		// name, so none stops.
-		public void StopCoroutine(string methodName) { }
 
 		public void Invoke(string methodName, float time)
 		{
@@ -266,6 +273,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator body;
 		internal string invoke;
+		internal string name;
 		internal float at;
 		internal int frame;
 	}
