@@ -324,16 +324,16 @@ public class PlayerController : MonoBehaviour {
 		GameOver();
 
 		// Make all of the colliders trigger
-		var child = GetComponents<Collider2D>();
-		foreach ( Collider2D col in child ){
+		var colliders = GetComponents<Collider2D>();
+		foreach ( Collider2D col in colliders ){
 			// Colliders become triggers so the falling plane passes through things instead of
 			// bouncing off them.
 			col.isTrigger = true;
 		}
 
 		// Make all the sprite renderers display above the active UI
-		var child2 = GetComponentsInChildren<SpriteRenderer>();
-		foreach ( SpriteRenderer rend in child2 ){
+		var renderers = GetComponentsInChildren<SpriteRenderer>();
+		foreach ( SpriteRenderer rend in renderers ){
 			// The "UI" sorting layer must exist in the project settings.
 			rend.sortingLayerName = "UI";
 		}

@@ -12,7 +12,7 @@ public class PoolerCollection : MonoBehaviour {
 	private Dictionary<string,ObjectPooler> pool;
 
 	// Number of objects to hold in pool
-	private static Dictionary<string, int> au;
+	private static Dictionary<string, int> pooledAmounts;
 
 	void Awake () {
 
