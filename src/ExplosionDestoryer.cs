@@ -11,7 +11,7 @@ public class ExplosionDestoryer : ObjectPoolDestoryer {
 
 	void Update () {
 		// The pooled explosion is deactivated once its particles have stopped playing.
-		if (particles.particleSystem.isStopped){
+		if (particles.isStopped){
 			DestoryObject();
 		}
 	}

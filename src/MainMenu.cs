@@ -415,8 +415,7 @@ public class MainMenu : MonoBehaviour {
 
 	void TopScores()
 	{
-		float[] scores;
-        scores = GameSettings.Settings().Scores();
+		float[] scores = GameSettings.Settings().Scores();
 		GUILayout.BeginVertical();
 		for(int i=0; i<scores.Length; i++)
 		{

@@ -359,7 +359,7 @@ public class PlayerController : MonoBehaviour {
 	// Game over method
 	protected void GameOver(){
 		// Kill the last Gas
-		((GasMeter)GameObject.Find("GasMeter").GetComponent<GasMeter>()).enabled = false;
+		GameObject.Find("GasMeter").GetComponent<GasMeter>().enabled = false;
 
 		// Score saving
 		PlayerScore score = GetComponent<PlayerScore>();

@@ -66,8 +66,7 @@ public class PlayerScore : MonoBehaviour {
 	
 	// Adding the current score to the active level display
 	public void displayScore(float score){
-		string disp = score.ToString();
-		pointsDisplay.text = disp;
+		pointsDisplay.text = score.ToString();
 	}
 	
 	public float Score(){
