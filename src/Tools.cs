@@ -48,8 +48,8 @@ public class Tools : MonoBehaviour
 
 		public void ChangeSpeedMod(float amount)
 		{
-			// The += inside the call changes speedMod before Lerp runs, so the result is speedMod
-			// + amount clamped to the range; the Lerp has no effect.
+			// Lerp reads speedMod before the += inside the call runs, so speedMod rises by amount
+			// times Time.deltaTime, clamped to the range; the result of the += is overwritten.
 			speedMod = Mathf.Clamp(Mathf.Lerp(speedMod, speedMod += amount, Time.deltaTime), speedModRange.x, speedModRange.y);
 			// This is exact float equality, which holds when the clamp hits the upper bound.
 			speedModReached = (speedMod == speedModRange.y);
@@ -69,8 +69,7 @@ public class Tools : MonoBehaviour
 			QualitySettings.antiAliasing = 0;
 			QualitySettings.shadowCascades = 0;
 			QualitySettings.shadowDistance = 0;
-			// -1 is Unity's SleepTimeout.NeverSleep.
-			Screen.sleepTimeout = -1;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		}
 
 	#endregion
